@@ -47,9 +47,8 @@ namespace settingsconverter
         public Config(String[] args)
         {
             
-            // The file path is the second argument; args[0] is not read here, and fewer than two
-            // arguments throw IndexOutOfRangeException.
-            _settingsFilePath = args[1];
+            // The file path is the first argument; an empty args throws IndexOutOfRangeException.
+            _settingsFilePath = args[0];
             _settingsFileName = Path.GetFileNameWithoutExtension(SettingsFilePath);
             // The leading dot is trimmed so the extension compares to "cfg" without it; a file
             // with no extension gives an empty string.
