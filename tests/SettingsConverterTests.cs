@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using settingsconverter;
 using Xunit;
 
@@ -8,17 +7,12 @@ namespace tests
 {
     public class SettingsConverterTests : WorkingFolder
     {
-        private static void RunProgram(params string[] args)
-        {
-            typeof(Config).Assembly.EntryPoint!.Invoke(null, BindingFlags.DoNotWrapExceptions, null, new object[] { args }, null);
-        }
-
         [Fact]
         public void ConvertsArchiveToPlainTextWithNewSidSpec()
         {
             MakeArchive("dev.zip", "# motor\n\nSID\\ Spec\\ File\\ Name=Spc4.sid_spec\nKp=0.25");
 
-            RunProgram("dev.zip");
+            RunProgram(typeof(Config), "dev.zip");
 
             Assert.Equal(new[] { "# motor", "", "SID\\ Spec\\ File\\ Name=Spc5.sid_spec", "Kp=0.25" },
                 File.ReadAllLines("dev_new.cfg"));
@@ -29,7 +23,7 @@ namespace tests
         {
             MakeArchive("dev.zip", "SID\\ Spec\\ File\\ Name=a.sid_spec\nSID\\ Spec\\ File\\ Name=b.sid_spec");
 
-            RunProgram("dev.zip");
+            RunProgram(typeof(Config), "dev.zip");
 
             Assert.Equal(new[] { "SID\\ Spec\\ File\\ Name=Spc5.sid_spec", "SID\\ Spec\\ File\\ Name=b.sid_spec" },
                 File.ReadAllLines("dev_new.cfg"));
@@ -40,7 +34,7 @@ namespace tests
         {
             MakeArchive("dev.zip", "Kp=0.25");
 
-            Assert.Throws<KeyNotFoundException>(() => RunProgram("dev.zip"));
+            Assert.Throws<KeyNotFoundException>(() => RunProgram(typeof(Config), "dev.zip"));
             Assert.False(File.Exists("dev_new.cfg"));
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.IO.Compression;
+using System.Reflection;
 using Xunit;
 
 // Both parts are run from the settings file's own folder, which is process-wide state.
@@ -28,6 +29,12 @@ namespace tests
             using ZipArchive archive = ZipFile.Open(name, ZipArchiveMode.Create);
             using StreamWriter writer = new StreamWriter(archive.CreateEntry("settings.cfg").Open());
             writer.Write(text);
+        }
+
+        /// <summary>Runs the Main of the program that holds the given class.</summary>
+        protected static void RunProgram(Type programClass, params string[] args)
+        {
+            programClass.Assembly.EntryPoint!.Invoke(null, BindingFlags.DoNotWrapExceptions, null, new object[] { args }, null);
         }
 
         public void Dispose()

@@ -1,0 +1,49 @@
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using JSettingsConversion;
+using Xunit;
+
+namespace tests
+{
+    public class JSettingsConversionTests : WorkingFolder
+    {
+        /// <summary>Checks that the saved archive holds one entry, Configuration.cfg, and returns its text.</summary>
+        private static string ReadSavedEntry(string name)
+        {
+            using ZipArchive archive = ZipFile.OpenRead(name);
+            ZipArchiveEntry entry = Assert.Single(archive.Entries);
+            Assert.Equal("Configuration.cfg", entry.FullName);
+            using StreamReader reader = new StreamReader(entry.Open());
+            return reader.ReadToEnd();
+        }
+
+        private static JavaSettingsFile Open(string name)
+        {
+            return new JavaSettingsFile(new Config(new[] { name }));
+        }
+
+        [Fact]
+        public void ConvertsArchiveToArchiveWithNewSidSpec()
+        {
+            MakeArchive("dev.zip", "# motor\n\nSID\\ Spec\\ File\\ Name=Spc4.sid_spec\nKp=0.25");
+
+            RunProgram(typeof(Config), "dev.zip");
+
+            Assert.Equal("# motor\n\nSID\\ Spec\\ File\\ Name=Spc5.sid_spec\nKp=0.25\n", ReadSavedEntry("dev_new.cfg"));
+        }
+
+        [Fact]
+        public void ParameterRules()
+        {
+            MakeArchive("dev.zip", "Kp=0.25\nUrl=a=b\nKp=0.5");
+            JavaSettingsFile settings = Open("dev.zip");
+
+            Assert.Throws<KeyNotFoundException>(() => settings.UpdateParameterTextValue("Url", "c"));
+            settings.UpdateParameterTextValue("Kp", "1.5");
+            settings.SaveToFile("out.zip");
+
+            Assert.Equal("Kp=0.25\nUrl=a=b\nKp=1.5\n", ReadSavedEntry("out.zip"));
+        }
+    }
+}
