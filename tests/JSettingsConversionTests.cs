@@ -45,5 +45,19 @@ namespace tests
 
             Assert.Equal("Kp=0.25\nUrl=a=b\nKp=1.5\n", ReadSavedEntry("out.zip"));
         }
+
+        [Fact]
+        public void AddedParametersEachGetTheirOwnLine()
+        {
+            MakeArchive("dev.zip", "# motor\nKp=0.25\n");
+            JavaSettingsFile settings = Open("dev.zip");
+
+            settings.AddParameter("Ki", "0.5");
+            settings.AddParameter("Kd", "0.01");
+            Assert.Throws<System.ArgumentException>(() => settings.AddParameter("Kp", "1"));
+            settings.SaveToFile("out.zip");
+
+            Assert.Equal("# motor\nKp=0.25\nKi=0.5\nKd=0.01\n", ReadSavedEntry("out.zip"));
+        }
     }
 }

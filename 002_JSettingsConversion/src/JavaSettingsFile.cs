@@ -110,7 +110,7 @@ namespace JSettingsConversion
                 // The array grows only when the last non-empty line is also the final one.
                 Array.Resize(ref Lines, Lines.Length + 1);
             }
-            Lines[lastNonEmptyLineNumber] = parameters[name].Name + "=" + parameters[name].TextValue;
+            Lines[lastNonEmptyLineNumber++] = parameters[name].Name + "=" + parameters[name].TextValue;
         }
     }
     public class ParameterData
