@@ -10,7 +10,7 @@ namespace tests
         [Fact]
         public void ConvertsArchiveToPlainTextWithNewSidSpec()
         {
-            MakeArchive("dev.zip", "# motor\n\nSID\\ Spec\\ File\\ Name=Spc4.sid_spec\nKp=0.25");
+            MakeArchive("dev.zip", "# motor\n\nSID\\ Spec\\ File\\ Name=\nKp=0.25");
 
             RunProgram(typeof(Config), "dev.zip");
 
@@ -21,7 +21,7 @@ namespace tests
         [Fact]
         public void ChangesFirstOccurrenceOfRepeatedKey()
         {
-            MakeArchive("dev.zip", "SID\\ Spec\\ File\\ Name=a.sid_spec\nSID\\ Spec\\ File\\ Name=b.sid_spec");
+            MakeArchive("dev.zip", "SID\\ Spec\\ File\\ Name=Spec\nSID\\ Spec\\ File\\ Name=b.sid_spec");
 
             RunProgram(typeof(Config), "dev.zip");
 

@@ -65,9 +65,10 @@ namespace settingsconverter
             String oldValue = parameters[name].TextValue;
             parameters[name].TextValue = newValue;
             String oldLine = Lines[parameters[name].LineNumber - 1];
-            // Every occurrence of the old value in the line is replaced, including one inside the
-            // name; an empty old value throws ArgumentException.
-            String newLine = oldLine.Replace(oldValue, parameters[name].TextValue);
+            // Only the value after the '=' is replaced, so a name holding the same text stays as
+            // it was; an empty old value is found right after the '='.
+            Int32 valueStart = oldLine.IndexOf(oldValue, oldLine.IndexOf('=') + 1, StringComparison.Ordinal);
+            String newLine = oldLine.Substring(0, valueStart) + parameters[name].TextValue + oldLine.Substring(valueStart + oldValue.Length);
             Lines[parameters[name].LineNumber - 1] = newLine;
         }
         public void AddParameter(String name, String value)
