@@ -26,7 +26,7 @@ namespace tests
         [Fact]
         public void ConvertsArchiveToArchiveWithNewSidSpec()
         {
-            MakeArchive("dev.zip", "# motor\n\nSID\\ Spec\\ File\\ Name=Spc4.sid_spec\nKp=0.25");
+            MakeArchive("dev.zip", "# motor\n\nSID\\ Spec\\ File\\ Name=\nKp=0.25");
 
             RunProgram(typeof(Config), "dev.zip");
 
@@ -36,14 +36,14 @@ namespace tests
         [Fact]
         public void ParameterRules()
         {
-            MakeArchive("dev.zip", "Kp=0.25\nUrl=a=b\nKp=0.5");
+            MakeArchive("dev.zip", "Kp2=0.25\nUrl=a=b\nKp2=2");
             JavaSettingsFile settings = Open("dev.zip");
 
             Assert.Throws<KeyNotFoundException>(() => settings.UpdateParameterTextValue("Url", "c"));
-            settings.UpdateParameterTextValue("Kp", "1.5");
+            settings.UpdateParameterTextValue("Kp2", "1.5");
             settings.SaveToFile("out.zip");
 
-            Assert.Equal("Kp=0.25\nUrl=a=b\nKp=1.5\n", ReadSavedEntry("out.zip"));
+            Assert.Equal("Kp2=0.25\nUrl=a=b\nKp2=1.5\n", ReadSavedEntry("out.zip"));
         }
 
         [Fact]

@@ -95,9 +95,11 @@ namespace JSettingsConversion
         {
             string oldValue = parameters[name].TextValue;
             parameters[name].TextValue = newValue;
-            // Replaces every occurrence of the old text in that line, the key included, and an
-            // empty old value makes Replace throw.
-            string tmp = Lines[parameters[name].LineNumber - 1].Replace(oldValue, parameters[name].TextValue);
+            // Only the value after the '=' is replaced, so a key holding the same text stays as it
+            // was; an empty old value is found right after the '='.
+            string oldLine = Lines[parameters[name].LineNumber - 1];
+            int valueStart = oldLine.IndexOf(oldValue, oldLine.IndexOf('=') + 1, StringComparison.Ordinal);
+            string tmp = oldLine.Substring(0, valueStart) + parameters[name].TextValue + oldLine.Substring(valueStart + oldValue.Length);
             Lines[parameters[name].LineNumber - 1] = tmp;
         }
 
