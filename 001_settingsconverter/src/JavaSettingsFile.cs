@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Text;
 
 namespace settingsconverter
 {
@@ -15,7 +14,6 @@ namespace settingsconverter
         public JavaSettingsFile(Config config)
         {
             FileName = config.SettingsFilePath;
-            Lines = File.ReadAllLines(FileName, Encoding.UTF8);
 
             // Only the first entry in the archive is read; an empty archive makes First() throw
             // InvalidOperationException.
@@ -26,7 +24,7 @@ namespace settingsconverter
                 {
                     // Splitting on all three line endings keeps line numbering the same whatever
                     // endings the file uses.
-                    Lines = reader.ReadToEnd().Split(new[] { "\r\n", "\r", "\n" },System.StringSplitOptions.None);
+                    Lines = reader.ReadToEnd().Split(new[] { "\r\n", "\r", "\n" },StringSplitOptions.None);
                 }
                 
                 // Walking backwards means the first occurrence of a duplicate name is stored last
@@ -46,7 +44,7 @@ namespace settingsconverter
                             {
                                 // The key is the untrimmed name, so lookups must match any
                                 // surrounding spaces exactly.
-                                parameters[lineDataArr[0]] = new ParameterData(i+1, lineDataArr);  //name = lineDateArr[0], value = lineDateArr[1].                            
+                                parameters[lineDataArr[0]] = new ParameterData(i+1, lineDataArr);  //name = lineDataArr[0], value = lineDataArr[1].                            
                             }
 
                         }
