@@ -99,8 +99,8 @@ namespace JSettingsConversion
             // was; an empty old value is found right after the '='.
             string oldLine = Lines[parameters[name].LineNumber - 1];
             int valueStart = oldLine.IndexOf(oldValue, oldLine.IndexOf('=') + 1, StringComparison.Ordinal);
-            string tmp = oldLine.Substring(0, valueStart) + parameters[name].TextValue + oldLine.Substring(valueStart + oldValue.Length);
-            Lines[parameters[name].LineNumber - 1] = tmp;
+            string newLine = oldLine.Substring(0, valueStart) + parameters[name].TextValue + oldLine.Substring(valueStart + oldValue.Length);
+            Lines[parameters[name].LineNumber - 1] = newLine;
         }
 
         public void AddParameter(string name, string value)
